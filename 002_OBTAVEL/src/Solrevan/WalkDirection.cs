@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Solrevan
+{
+	public enum WalkDirection
+	{
+		left,
+		right,
+		none,
+        inverse
+	}
+}
