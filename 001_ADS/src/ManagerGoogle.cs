@@ -125,6 +125,8 @@ public static class ManagerGoogle
 		// enabled.
 		if(Application.isEditor || Application.isMobilePlatform) { ads_enabled = PlayerPrefs.GetInt(purchased_data_pref, 0) == 0; }
 		AdsInterop.InitialiseAds(IsAdmobEnabled(), OBTAVELSettings.settings.advanced_ads_children_tagged, OBTAVELSettings.settings.advanced_ads_for_families, OBTAVELSettings.settings.advanced_ads_non_personalized);
+		new OBTAVEL.ADS.Core.SmallBannerAdLifecycle();
+		new OBTAVEL.ADS.Core.NativeBannerAdLifecycle();
 	}
 
 	internal static void LogMessage(string message)
