@@ -24,11 +24,8 @@ namespace OBTAVEL.ADS
 		{
 			request_interstitial = enabled;
 			providers = gameObject.GetComponents<IAdProvider>();
-			foreach(var provider in providers)
-			{
-				provider.Init(new MediationInfo(), this, children_tagged, for_families);
-				provider.SetConsent(!non_personalized);
-			}
+			foreach(var provider in providers) { provider.Init(new MediationInfo(), this, children_tagged, for_families); }
+			SetConsent(!non_personalized);
 		}
 
 		/// <summary>
