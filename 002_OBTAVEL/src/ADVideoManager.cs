@@ -66,8 +66,8 @@ public class ADVideoManager : MonoBehaviour
     public void GetNextDayBonus()
     {
         // The permanent flags unlock both bosses for good, whatever the one-time flags say.
-        PlayerPrefs.SetInt(bossStoneLockForever, 1);
-        PlayerPrefs.SetInt(bossWaterLockForever, 1);
+        PlayerPrefs.SetInt(bossStoneLockForever, UnLock);
+        PlayerPrefs.SetInt(bossWaterLockForever, UnLock);
         CheckPerfsToUnlock();
     }
 }
