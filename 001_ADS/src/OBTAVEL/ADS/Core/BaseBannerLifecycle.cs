@@ -26,7 +26,7 @@ namespace OBTAVEL.ADS.Core
 		public void OverrideSettings(bool? visible = null, AdPosition pos = AdPosition.IGNORE, AdSize size = null)
 		{
 			// Maps to 1 for forced show, -1 for forced hide and 0 to follow the scene rules.
-			allow_next_show = visible.HasValue ? (visible.Value ? (1) : (-1)) : (0);
+			allow_next_show = visible.HasValue ? (visible.Value ? 1 : -1) : 0;
 			next_show_pos = pos;
 			next_show_size = size;
 		}
@@ -46,12 +46,12 @@ namespace OBTAVEL.ADS.Core
 
         public virtual bool Refresh(AdPosition ad_pos, AdSize ad_size)
 		{
-			bool first = false;
-			if(ad_pos != AdPosition.IGNORE) { position = ad_pos; first = true; }
-			if(ad_size != null) { size = ad_size; first = true; }
+			bool changed = false;
+			if(ad_pos != AdPosition.IGNORE) { position = ad_pos; changed = true; }
+			if(ad_size != null) { size = ad_size; changed = true; }
 			// True only if something changed and ads are enabled; subclasses use this to skip
 			// native calls.
-			return first && ManagerGoogle.IsAdmobEnabled();
+			return changed && ManagerGoogle.IsAdmobEnabled();
 		}
 
 		public void RefreshForCurrentScene()

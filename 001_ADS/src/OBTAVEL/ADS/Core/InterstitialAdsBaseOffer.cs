@@ -31,9 +31,9 @@ namespace OBTAVEL.ADS.Core
 
 		public virtual bool CanBeShown(string current_scene)
 		{
-			var scenes_ = ScenesList();
+			var scenes = ScenesList();
 			// The list names scenes to exclude; a null list allows every scene.
-			return scenes_ == null || !scenes_.Contains(current_scene);
+			return scenes == null || !scenes.Contains(current_scene);
 		}
 
 		public virtual bool IsShowHomeAds(string current_scene)
